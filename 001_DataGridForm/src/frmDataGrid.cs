@@ -31,6 +31,7 @@ public class frmDataGrid : System.Windows.Forms.Form
 	this.dataGrid1.Location = new System.Drawing.Point(8, 64);
 	this.dataGrid1.Size = new System.Drawing.Size(216, 200);
 	this.dataGrid1.Text = "dataGrid1";
+	this.dataGrid1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Grid_MouseUp);
 	this.label1.Location = new System.Drawing.Point(8, 8);
 	this.label1.Size = new System.Drawing.Size(216, 20);
 	this.label1.Text = "고객관리 프로그램";
@@ -150,7 +151,7 @@ private void RelateDataTable ()
 	Customers.Rows[4]["현재상태"] = false;
 }
 /// <summary>
-/// Not attached to any grid event here, so nothing calls it until it is wired to MouseUp.
+/// Attached to dataGrid1.MouseUp in InitializeComponent; prints what the released point hits.
 /// </summary>
 private void Grid_MouseUp( object sender, MouseEventArgs e ) 
 {

@@ -134,12 +134,16 @@ namespace SmartDevUI
 			menuItem1.Text = "이동";
 
 			menuItem2.Text = "이미지";
+			menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
 
 			menuItem3.Text = "이미지 리스트";
+			menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
 
 			menuItem4.Text = "리스트뷰";
+			menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
 
 			menuItem5.Text = "기본";
+			menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
 
 			this.tabControl1.Controls.Add(this.tabPage1);
 			
@@ -441,7 +445,7 @@ namespace SmartDevUI
 		{
 			// This runs on both check and uncheck because Checked is not tested. Selecting the
 			// other button also fires it.
-			Bitmap bitmap = new Bitmap(@"\Program Files\SmartDevUI\Photo05.JPG");
+			Bitmap bitmap = new Bitmap(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Photo05.JPG"));
 			this.pictureBox1.Image = bitmap;
 		}
 
@@ -495,7 +499,7 @@ namespace SmartDevUI
 			foreach (ListViewItem item in this.listView1.Items)
 			{
 				if (item.Checked)
-					MessageBox.Show(this.listView1.FocusedItem.SubItems[0].Text);
+					MessageBox.Show(item.SubItems[0].Text);
 			}
 		}
 		
@@ -576,8 +580,8 @@ namespace SmartDevUI
 			
 			// XML 파일 가져오기
 			string szPath = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
-			// Movie.xml is looked up in the same folder as the running assembly.
-			string szXmlPath = new FileInfo(szPath).DirectoryName + @"\Movie.xml";
+			// Movie.xml is looked up in the same folder as the running assembly. CodeBase is a URI.
+			string szXmlPath = Path.Combine(new FileInfo(new Uri(szPath).LocalPath).DirectoryName, "Movie.xml");
             XmlTextReader reader = new XmlTextReader(szXmlPath);
             // With no resolver, external DTDs and entities named in Movie.xml are not fetched.
             reader.XmlResolver = null;
@@ -612,7 +616,7 @@ namespace SmartDevUI
 			//XML 파일 가져오기
 			DataSet ds = new DataSet();
 			string szPath = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
-			ds.ReadXml(new FileInfo(szPath).DirectoryName + @"\Organization.xml");
+			ds.ReadXml(Path.Combine(new FileInfo(new Uri(szPath).LocalPath).DirectoryName, "Organization.xml"));
 			
 			// ListDictionary 생성
 			ListDictionary listDic = new ListDictionary();
@@ -657,6 +661,27 @@ namespace SmartDevUI
 		private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 		
+		}
+
+		// 이동 메뉴
+		private void menuItem2_Click(object sender, System.EventArgs e)
+		{
+			this.tabControl1.SelectedTab = this.tabPage2;
+		}
+
+		private void menuItem3_Click(object sender, System.EventArgs e)
+		{
+			this.tabControl1.SelectedTab = this.tabPage3;
+		}
+
+		private void menuItem4_Click(object sender, System.EventArgs e)
+		{
+			this.tabControl1.SelectedTab = this.tabPage4;
+		}
+
+		private void menuItem5_Click(object sender, System.EventArgs e)
+		{
+			this.tabControl1.SelectedTab = this.tabPage1;
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace TechEDWS
 
             try
             {
-                string cs = "Data Source=10.10.10.2;Initial Catalog=Northwind;User Id=<db-user>;Password=<db-password>";
+                string cs = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["Northwind"].ConnectionString;
                 mySqlConnection = new SqlConnection(cs) ;
             }
             catch ( Exception e )

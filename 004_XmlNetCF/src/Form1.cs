@@ -130,7 +130,7 @@ namespace XmlNetCF
 			//
 			// XML을 읽기
 			//
-			System.IO.StreamReader sr = new System.IO.StreamReader( @"\Program Files\XmlNetCF\Catalog.xml" );
+			System.IO.StreamReader sr = new System.IO.StreamReader( System.IO.Path.Combine( System.AppDomain.CurrentDomain.BaseDirectory, "Catalog.xml" ) );
 			System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader( sr );
 
 			// 공백 무시를 설정
@@ -209,7 +209,7 @@ namespace XmlNetCF
 			{
 				// Each click overwrites Orders.xml in UTF-8, so the Korean names are stored as
 				// UTF-8.
-				System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter( @"\Program Files\XmlNetCF\Orders.xml", System.Text.Encoding.UTF8 );
+				System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter( System.IO.Path.Combine( System.AppDomain.CurrentDomain.BaseDirectory, "Orders.xml" ), System.Text.Encoding.UTF8 );
 
 				// 자동으로 형식을 맞추도록 설정
 				writer.Formatting = System.Xml.Formatting.Indented;
