@@ -10,8 +10,7 @@ public class DataGridFormTests
 {
 	static frmDataGrid Open(out DataGrid grid)
 	{
-		var form = new frmDataGrid();
-		form.Show();
+		var form = Ui.Open<frmDataGrid>(null);
 		grid = Ui.Get<DataGrid>(form, "dataGrid1");
 		return form;
 	}

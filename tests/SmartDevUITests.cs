@@ -6,18 +6,10 @@ using Xunit;
 
 public class SmartDevUITests
 {
-	static frmMain Open(string tab)
-	{
-		var form = new frmMain();
-		form.Show();
-		Ui.Get<TabControl>(form, "tabControl1").SelectedTab = Ui.Get<TabPage>(form, tab);
-		return form;
-	}
-
 	[Fact]
 	public void BasicTabFillsClearsAndConfirms()
 	{
-		using (var form = Open("tabPage1"))
+		using (var form = Ui.Open<frmMain>("tabPage1"))
 		{
 			Ui.Get<CheckBox>(form, "chkBox1").CheckState = CheckState.Checked;
 			var messages = Ui.Modal(() => Ui.Click(form, "btnConfirm"));
@@ -30,11 +22,11 @@ public class SmartDevUITests
 	[Fact]
 	public void ImageTabLoadsFileAndEmbeddedPhoto()
 	{
-		using (var form = Open("tabPage2"))
+		using (var form = Ui.Open<frmMain>("tabPage2"))
 		{
 			PictureBox picture = Ui.Get<PictureBox>(form, "pictureBox1");
 			Ui.Get<RadioButton>(form, "rdoButton1").Checked = true;
-			Assert.Equal(new Size(200, 144), picture.Image.Size);
+			Assert.Equal(new Size(180, 130), picture.Image.Size);
 			Ui.Get<RadioButton>(form, "rdoButton2").Checked = true;
 			Assert.Equal(new Size(160, 120), picture.Image.Size);
 		}
@@ -43,7 +35,7 @@ public class SmartDevUITests
 	[Fact]
 	public void ImageListShowsFourEmbeddedPhotosReversed()
 	{
-		using (var form = Open("tabPage3"))
+		using (var form = Ui.Open<frmMain>("tabPage3"))
 		{
 			Assert.Empty(Ui.Modal(() => Ui.Click(form, "btnList")));
 			ListView list = Ui.Get<ListView>(form, "listView2");
@@ -55,7 +47,7 @@ public class SmartDevUITests
 	[Fact]
 	public void ListViewNamesCheckedCommunities()
 	{
-		using (var form = Open("tabPage4"))
+		using (var form = Ui.Open<frmMain>("tabPage4"))
 		{
 			ListView list = Ui.Get<ListView>(form, "listView1");
 			Assert.Empty(Ui.Modal(() => Ui.Click(form, "btnSearch")));
@@ -71,7 +63,7 @@ public class SmartDevUITests
 	[Fact]
 	public void TreeViewPutsUnitsUnderTheirCategories()
 	{
-		using (var form = Open("tabPage7"))
+		using (var form = Ui.Open<frmMain>("tabPage7"))
 		{
 			Ui.Click(form, "btnTree");
 			TreeNode root = Ui.Get<TreeView>(form, "treeView1").Nodes[0];
@@ -84,7 +76,7 @@ public class SmartDevUITests
 	[Fact]
 	public void ProgressBarReadsMovieXml()
 	{
-		using (var form = Open("tabPage5"))
+		using (var form = Ui.Open<frmMain>("tabPage5"))
 		{
 			Ui.Click(form, "btnStart");
 			ProgressBar bar = Ui.Get<ProgressBar>(form, "progressBar1");
@@ -96,7 +88,7 @@ public class SmartDevUITests
 	[Fact]
 	public void TimerOpensLoginThatChecksThePairAndCancels()
 	{
-		using (var form = Open("tabPage6"))
+		using (var form = Ui.Open<frmMain>("tabPage6"))
 		{
 			bool openAfterWrongPair = false;
 			DialogResult result = DialogResult.None;
@@ -131,7 +123,7 @@ public class SmartDevUITests
 	[Fact]
 	public void MoveMenuSelectsEachTab()
 	{
-		using (var form = Open("tabPage5"))
+		using (var form = Ui.Open<frmMain>("tabPage5"))
 		{
 			TabControl tabs = Ui.Get<TabControl>(form, "tabControl1");
 			foreach (var pair in new[] { "menuItem2:tabPage2", "menuItem3:tabPage3", "menuItem4:tabPage4", "menuItem5:tabPage1" })

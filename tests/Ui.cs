@@ -15,6 +15,16 @@ static class Ui
 		return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 	}
 
+	// Shows the form as Main creates it, on the given page of its tabControl1.
+	public static T Open<T>(string tab) where T : Form, new()
+	{
+		var form = new T();
+		form.Show();
+		if (tab != null)
+			Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, tab);
+		return form;
+	}
+
 	public static void Click(object owner, string button)
 	{
 		Get<Button>(owner, button).PerformClick();

@@ -10,25 +10,17 @@ public class XmlNetCFTests
 {
 	static readonly string Catalog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Catalog.xml");
 
-	static Form1 Open(string tab)
-	{
-		var form = new Form1();
-		form.Show();
-		Ui.Get<TabControl>(form, "tabControl1").SelectedTab = Ui.Get<TabPage>(form, tab);
-		return form;
-	}
-
 	[Fact]
 	public void LoadShowsTheOrderText()
 	{
-		using (var form = Open("tabPage2"))
+		using (var form = Ui.Open<Form1>("tabPage2"))
 			Assert.StartsWith("<?xml version='1.0' encoding='utf-8' ?> <Order CustomerNo='2004011001'", Ui.Get<TextBox>(form, "txtXML").Text);
 	}
 
 	[Fact]
 	public void ReaderListsEachProductOfTheCatalog()
 	{
-		using (var form = Open("tabPage1"))
+		using (var form = Ui.Open<Form1>("tabPage1"))
 		{
 			Assert.Empty(Ui.Modal(() => Ui.Click(form, "btnReader")));
 			Assert.Equal(new[] { "1001|코카콜라|700", "1002|사이다|650", "2001|잭 다니엘|35000" },
@@ -44,7 +36,7 @@ public class XmlNetCFTests
 		File.WriteAllText(Catalog, "<catalog><product productid='1'><name>x</price></catalog>");
 		try
 		{
-			using (var form = Open("tabPage1"))
+			using (var form = Ui.Open<Form1>("tabPage1"))
 			{
 				var messages = Ui.Modal(() => Ui.Click(form, "btnReader"));
 				Assert.StartsWith(": 에러:", Assert.Single(messages));
@@ -64,7 +56,7 @@ public class XmlNetCFTests
 	{
 		string orders = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Orders.xml");
 		File.Delete(orders);
-		using (var form = Open("tabPage2"))
+		using (var form = Ui.Open<Form1>("tabPage2"))
 			Assert.Equal(new[] { ": 파일 생성 성공" }, Ui.Modal(() => Ui.Click(form, "btnWriter")));
 
 		Assert.StartsWith("<?xml version=\"1.0\" encoding=\"utf-8\"?>", File.ReadAllText(orders));
