@@ -60,31 +60,13 @@ class Reader:
         return self.take(chars * 2).decode("utf-16-le")
 
     def value(self):
-        """TYPE_INFO and value of one RPC parameter; the character and integer types only."""
+        """TYPE_INFO and value of one RPC parameter: NVARCHAR, the type SqlClient sends here."""
         kind = self.unpack("B")
-        if kind in (0xE7, 0xEF, 0xA7, 0xAF):  # NVARCHAR, NCHAR, VARCHAR, CHAR
-            maxlen = self.unpack("<H")
-            self.take(5)
-            if maxlen == 0xFFFF:  # (max): chunked, ending with a chunk of length 0
-                if self.unpack("<Q") == 0xFFFFFFFFFFFFFFFF:
-                    return None
-                data = b""
-                while True:
-                    size = self.unpack("<I")
-                    if not size:
-                        break
-                    data += self.take(size)
-            else:
-                size = self.unpack("<H")
-                if size == 0xFFFF:
-                    return None
-                data = self.take(size)
-            return data.decode("utf-16-le" if kind in (0xE7, 0xEF) else "cp1252")
-        if kind == 0x26:  # INTN
-            self.take(1)
-            size = self.unpack("B")
-            return int.from_bytes(self.take(size), "little", signed=True) if size else None
-        raise ValueError("parameter type 0x%02X is not served by this stand-in" % kind)
+        if kind != NVARCHAR:
+            raise ValueError("parameter type 0x%02X is not served by this stand-in" % kind)
+        self.take(2 + 5)  # max length, collation
+        size = self.unpack("<H")
+        return None if size == 0xFFFF else self.take(size).decode("utf-16-le")
 
 
 def run_rpc(db, payload):
