@@ -38,6 +38,7 @@ public class SmartDevUITests
 		using (var form = Ui.Open<frmMain>("tabPage3"))
 		{
 			Assert.Empty(Ui.Modal(() => Ui.Click(form, "btnList")));
+			Assert.Empty(Ui.Modal(() => Ui.Click(form, "btnList")));
 			ListView list = Ui.Get<ListView>(form, "listView2");
 			Assert.Equal(4, list.SmallImageList.Images.Count);
 			Assert.Equal(new[] { "1:3", "2:2", "3:1", "4:0" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + ":" + i.ImageIndex));
@@ -57,6 +58,8 @@ public class SmartDevUITests
 			list.Items[3].Checked = true;
 			var messages = Ui.Modal(() => Ui.Click(form, "btnSearch"));
 			Assert.Equal(new[] { ": Mobile .NET", ": TUGA DotNet User Group" }, messages);
+			Assert.Equal(2, list.Columns.Count);
+			Assert.Equal(5, list.Items.Count);
 		}
 	}
 
@@ -65,6 +68,7 @@ public class SmartDevUITests
 	{
 		using (var form = Ui.Open<frmMain>("tabPage7"))
 		{
+			Ui.Click(form, "btnTree");
 			Ui.Click(form, "btnTree");
 			TreeNode root = Ui.Get<TreeView>(form, "treeView1").Nodes[0];
 			Assert.Equal("닷넷소프트", root.Text);

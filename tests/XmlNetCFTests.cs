@@ -29,11 +29,13 @@ public class XmlNetCFTests
 		}
 	}
 
-	[Fact]
-	public void ReaderShowsTheParserErrorOfABrokenCatalog()
+	[Theory]
+	[InlineData("<catalog><product productid='1'><name>x</price></catalog>")]
+	[InlineData("not xml")]
+	public void ReaderShowsTheParserErrorOfABrokenCatalog(string broken)
 	{
 		string catalog = File.ReadAllText(Catalog);
-		File.WriteAllText(Catalog, "<catalog><product productid='1'><name>x</price></catalog>");
+		File.WriteAllText(Catalog, broken);
 		try
 		{
 			using (var form = Ui.Open<Form1>("tabPage1"))
@@ -44,9 +46,6 @@ public class XmlNetCFTests
 		}
 		finally
 		{
-			// The reader leaves the file open after the error; its finalizer lets it go.
-			GC.Collect();
-			GC.WaitForPendingFinalizers();
 			File.WriteAllText(Catalog, catalog);
 		}
 	}

@@ -24,8 +24,8 @@ namespace SmartDevUI
 			InitializeComponent();
 			int b = Environment.TickCount;
 			int c = b - a;
-			// The custom format groups thousands, so 1234 ms shows as 1,234.
-			MessageBox.Show("Load Time:"+string.Format("{0:###,###}", c)+"ms");
+			// The custom format groups thousands, so 1234 ms shows as 1,234 and 0 ms as 0.
+			MessageBox.Show("Load Time:"+string.Format("{0:#,##0}", c)+"ms");
 		}
 
 		/// <summary>

@@ -446,6 +446,7 @@ namespace SmartDevUI
 			// This runs on both check and uncheck because Checked is not tested. Selecting the
 			// other button also fires it.
 			Bitmap bitmap = new Bitmap(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Photo05.JPG"));
+			if (this.pictureBox1.Image != null) this.pictureBox1.Image.Dispose();
 			this.pictureBox1.Image = bitmap;
 		}
 
@@ -456,6 +457,7 @@ namespace SmartDevUI
 		private void rdoButton2_CheckedChanged(object sender, System.EventArgs e)
 		{
 			Bitmap bitmap = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("SmartDevUI.Photo01.JPG"));
+			if (this.pictureBox1.Image != null) this.pictureBox1.Image.Dispose();
 			this.pictureBox1.Image = bitmap;
 		}
 
@@ -471,30 +473,33 @@ namespace SmartDevUI
 			// 선택은 항목 라인 전체가 선택되도록 
 			this.listView1.FullRowSelect = true;
 
-			// 헤드 조정
-			this.listView1.Columns.Add("커뮤니티이름", -2, HorizontalAlignment.Left);
-			// A width of -2 sizes the column to its header text. Every click adds these columns
-			// and items again.
-			this.listView1.Columns.Add("국적", -2, HorizontalAlignment.Left );
+			if (this.listView1.Columns.Count == 0)
+			{
+				// 헤드 조정
+				this.listView1.Columns.Add("커뮤니티이름", -2, HorizontalAlignment.Left);
+				// A width of -2 sizes the column to its header text. Only the first click adds these
+				// columns and items; later clicks keep them and their checks.
+				this.listView1.Columns.Add("국적", -2, HorizontalAlignment.Left );
 
-			//자료를 담을 ListView에 추가할 항목을 생성합니다
-			ListViewItem item1 = new ListViewItem("MHVB");
-			item1.SubItems.Add("대한민국");
-			ListViewItem item2 = new ListViewItem("Mobile .NET");
-			item2.SubItems.Add("대한민국");
-			ListViewItem item3 = new ListViewItem("Hong Kong .NET User Group");
-			item3.SubItems.Add("홍콩");
-			ListViewItem item4 = new ListViewItem("TUGA DotNet User Group");
-			item4.SubItems.Add("홍콩: 광동");
-			ListViewItem item5 = new ListViewItem("dotnetmalaysia");
-			item5.SubItems.Add("말레지아:콸라룸푸르");
+				//자료를 담을 ListView에 추가할 항목을 생성합니다
+				ListViewItem item1 = new ListViewItem("MHVB");
+				item1.SubItems.Add("대한민국");
+				ListViewItem item2 = new ListViewItem("Mobile .NET");
+				item2.SubItems.Add("대한민국");
+				ListViewItem item3 = new ListViewItem("Hong Kong .NET User Group");
+				item3.SubItems.Add("홍콩");
+				ListViewItem item4 = new ListViewItem("TUGA DotNet User Group");
+				item4.SubItems.Add("홍콩: 광동");
+				ListViewItem item5 = new ListViewItem("dotnetmalaysia");
+				item5.SubItems.Add("말레지아:콸라룸푸르");
 			
-			// ListView에 추가합니다.
-			this.listView1.Items.Add(item1);
-			this.listView1.Items.Add(item2);
-			this.listView1.Items.Add(item3);
-			this.listView1.Items.Add(item4);
-			this.listView1.Items.Add(item5);
+				// ListView에 추가합니다.
+				this.listView1.Items.Add(item1);
+				this.listView1.Items.Add(item2);
+				this.listView1.Items.Add(item3);
+				this.listView1.Items.Add(item4);
+				this.listView1.Items.Add(item5);
+			}
 
 			foreach (ListViewItem item in this.listView1.Items)
 			{
@@ -507,6 +512,7 @@ namespace SmartDevUI
 		private void btnList_Click(object sender, System.EventArgs e)
 		{
 			// This replaces the designer's list, so listView2 has to be rebound to it below.
+			this.imgList1.Dispose();
 			this.imgList1 = new ImageList();
 			try
 			{
@@ -535,6 +541,7 @@ namespace SmartDevUI
 				this.listView2.View = System.Windows.Forms.View.SmallIcon; 
 				
 				// ListView 아이템 추가
+				this.listView2.Items.Clear();
 				this.listView2.Items.Add(new ListViewItem("1"));
 
 				//set the image of the first item
@@ -586,17 +593,24 @@ namespace SmartDevUI
             // With no resolver, external DTDs and entities named in Movie.xml are not fetched.
             reader.XmlResolver = null;
             int i = 0;
-            while (reader.Read())
+            try
             {
-                // Every 100th node read adds Minimum (250) to Value. From 250, 99 steps reach
-                // exactly 25000 after 9,900 nodes. If Minimum stops dividing Maximum evenly, the
-                // last step can pass Maximum, and setting Value then throws.
-                if (((++i) % 100) == 0)
-				{// ProgressBar에 Minimum 값을 더해준다. 
-					if (this.progressBar1.Value < this.progressBar1.Maximum)
-						this.progressBar1.Value += this.progressBar1.Minimum;
+                while (reader.Read())
+                {
+                    // Every 100th node read adds Minimum (250) to Value. From 250, 99 steps reach
+                    // exactly 25000 after 9,900 nodes. If Minimum stops dividing Maximum evenly, the
+                    // last step can pass Maximum, and setting Value then throws.
+                    if (((++i) % 100) == 0)
+					{// ProgressBar에 Minimum 값을 더해준다. 
+						if (this.progressBar1.Value < this.progressBar1.Maximum)
+							this.progressBar1.Value += this.progressBar1.Minimum;
+					}
 				}
-			}
+            }
+            finally
+            {
+                reader.Close();
+            }
 			// ProgressBar값 지정
 			this.progressBar1.Value = this.progressBar1.Maximum;
 			this.lblStatus.Text = "XML 파일 불러오기 성공!";
@@ -608,6 +622,7 @@ namespace SmartDevUI
 			// ShowDialog blocks this form until the login dialog closes.
 			LoginForm LoginForm = new LoginForm();
 			LoginForm.ShowDialog();
+			LoginForm.Dispose();
 		}
 
 		// 트리뷰
@@ -620,6 +635,7 @@ namespace SmartDevUI
 			
 			// ListDictionary 생성
 			ListDictionary listDic = new ListDictionary();
+			this.treeView1.Nodes[0].Nodes.Clear();
 
 			// 첫번째 테이블생성
 			foreach (DataRow grow in ds.Tables["category"].Rows)
@@ -631,8 +647,8 @@ namespace SmartDevUI
 				int idx = int.Parse(grow[0].ToString());
 				tNode.ImageIndex = idx;
 				
-				// Nodes[0] is the root node added in InitializeComponent. Each click appends
-				// another full set of categories under it.
+				// Nodes[0] is the root node added in InitializeComponent. Each click clears it above
+				// and adds the categories again.
 				this.treeView1.Nodes[0].Nodes.Add(tNode);
                 
 				// The key is the text of column 0. Unit rows look up their parent by the text of

@@ -136,9 +136,6 @@ namespace XmlNetCF
 			// 공백 무시를 설정
 			reader.WhitespaceHandling = System.Xml.WhitespaceHandling.None;
 			
-			// XML 내용의 첫 노드가 있는 위치로 이동
-			reader.MoveToContent();
-
 			// The array is reused for every product. Slot 0 holds the ID, 1 the name and 2 the
 			// price, matching the three columns.
 			string[] productList = new string[3];
@@ -146,6 +143,9 @@ namespace XmlNetCF
 
 			try 
 			{
+				// XML 내용의 첫 노드가 있는 위치로 이동
+				reader.MoveToContent();
+
 				// MoveToContent leaves the reader on the root element, so this first Read moves
 				// past it and the root's name is never stored in preKey.
 				while( reader.Read() )
@@ -187,16 +187,18 @@ namespace XmlNetCF
 							break;
 					}
 				}
-
+			}
+			catch( System.Xml.XmlException ex ) 
+			{
+				System.Windows.Forms.MessageBox.Show( "에러:" + ex.Message.ToString() );
+			}
+			finally
+			{
 				// 통로를 닫는다
 				reader.Close();
 
 				// 파일을 닫는다
 				sr.Close();
-			}
-			catch( System.Xml.XmlException ex ) 
-			{
-				System.Windows.Forms.MessageBox.Show( "에러:" + ex.Message.ToString() );
 			}
 		}
 
