@@ -20,12 +20,11 @@ namespace SmartDevUI
 		{
 			// The ticks bracket only InitializeComponent; the int difference stays correct across
 			// a TickCount wrap.
-			int a = Environment.TickCount;
+			int start = Environment.TickCount;
 			InitializeComponent();
-			int b = Environment.TickCount;
-			int c = b - a;
+			int end = Environment.TickCount;
 			// The custom format groups thousands, so 1234 ms shows as 1,234 and 0 ms as 0.
-			MessageBox.Show("Load Time:"+string.Format("{0:#,##0}", c)+"ms");
+			MessageBox.Show("Load Time:"+string.Format("{0:#,##0}", end - start)+"ms");
 		}
 
 		/// <summary>

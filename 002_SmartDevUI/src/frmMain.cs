@@ -517,19 +517,19 @@ namespace SmartDevUI
 			try
 			{
 				// ImageList 에 포함될 이미지를 리소스에서 읽어들인다.
-				Bitmap bitmap = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("SmartDevUI.Photo01.JPG"));
+				Bitmap photo1 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("SmartDevUI.Photo01.JPG"));
 				// The add order fixes image indices 0 to 3 as Photo01 to Photo04. The items below
 				// show them in reverse order.
-				this.imgList1.Images.Add(bitmap);
+				this.imgList1.Images.Add(photo1);
 				
-				Bitmap bits = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("SmartDevUI.Photo02.GIF"));
-				this.imgList1.Images.Add(bits);
+				Bitmap photo2 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("SmartDevUI.Photo02.GIF"));
+				this.imgList1.Images.Add(photo2);
 				
-				Bitmap bitm = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("SmartDevUI.Photo03.JPG"));
-				this.imgList1.Images.Add(bitm);
+				Bitmap photo3 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("SmartDevUI.Photo03.JPG"));
+				this.imgList1.Images.Add(photo3);
 				
-				Bitmap b = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("SmartDevUI.Photo04.JPG"));
-				this.imgList1.Images.Add(b);
+				Bitmap photo4 = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("SmartDevUI.Photo04.JPG"));
+				this.imgList1.Images.Add(photo4);
 			
 				// ImageList 이미지 크기 지정
 				this.imgList1.ImageSize = new Size(70, 70);
@@ -620,9 +620,9 @@ namespace SmartDevUI
 		private void btnAct_Click(object sender, System.EventArgs e)
 		{
 			// ShowDialog blocks this form until the login dialog closes.
-			LoginForm LoginForm = new LoginForm();
-			LoginForm.ShowDialog();
-			LoginForm.Dispose();
+			LoginForm loginForm = new LoginForm();
+			loginForm.ShowDialog();
+			loginForm.Dispose();
 		}
 
 		// 트리뷰
@@ -638,13 +638,13 @@ namespace SmartDevUI
 			this.treeView1.Nodes[0].Nodes.Clear();
 
 			// 첫번째 테이블생성
-			foreach (DataRow grow in ds.Tables["category"].Rows)
+			foreach (DataRow row in ds.Tables["category"].Rows)
 			{            
 				TreeNode tNode = new TreeNode();
-				tNode.Text = (string)grow[1];
+				tNode.Text = (string)row[1];
 				// Column 0 must parse as an integer, or this throws. The value is used as an index
 				// into imgList2.
-				int idx = int.Parse(grow[0].ToString());
+				int idx = int.Parse(row[0].ToString());
 				tNode.ImageIndex = idx;
 				
 				// Nodes[0] is the root node added in InitializeComponent. Each click clears it above
@@ -654,14 +654,14 @@ namespace SmartDevUI
 				// The key is the text of column 0. Unit rows look up their parent by the text of
 				// column 1, so both must be formatted alike. A duplicate id replaces the earlier
 				// node here.
-				listDic[grow[0].ToString()] = tNode;
+				listDic[row[0].ToString()] = tNode;
 			}
 			//두 번째 테이블 생성
-			foreach (DataRow grow in ds.Tables["unit"].Rows)
+			foreach (DataRow row in ds.Tables["unit"].Rows)
 			{            
 				TreeNode tNode = new TreeNode();
-				tNode.Text = grow[2].ToString();
-				string szIndex = grow[1].ToString();
+				tNode.Text = row[2].ToString();
+				string szIndex = row[1].ToString();
 				// A unit whose parent id matches no category gives null here, and the Add below
 				// throws.
 				TreeNode findNode = (TreeNode) listDic[szIndex];
