@@ -568,7 +568,7 @@ namespace SmartDevUI
 			catch(Exception ex)
 			{
 				// A missing resource stops here, so no items are added for that click.
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 

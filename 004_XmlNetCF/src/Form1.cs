@@ -190,7 +190,7 @@ namespace XmlNetCF
 			}
 			catch( System.Xml.XmlException ex ) 
 			{
-				System.Windows.Forms.MessageBox.Show( "에러:" + ex.Message.ToString() );
+				System.Windows.Forms.MessageBox.Show( "에러:" + ex.Message );
 			}
 			finally
 			{
@@ -261,7 +261,7 @@ namespace XmlNetCF
 			}
 			catch( System.Xml.XmlException ex )
 			{
-				System.Windows.Forms.MessageBox.Show( "에러:" + ex.Message.ToString() );
+				System.Windows.Forms.MessageBox.Show( "에러:" + ex.Message );
 			}
 		}
 
