@@ -13,7 +13,7 @@ public class frmDataGrid : System.Windows.Forms.Form
 	DataSet myDataSet;
 	DataTable myDataTable;
 	Label label1;
-	bool IsTableAlready = false;
+	bool IsTableStyleAdded = false;
 	public frmDataGrid() {
 		InitializeComponent();
 		SetUpDG();
@@ -52,15 +52,15 @@ private void button1_Click(object sender, System.EventArgs e)
 {
 	// Adding a second style with the same MappingName to TableStyles throws, so the layout is
 	// applied only once.
-	if( IsTableAlready ) return;
-	AddMyDataTable();
+	if( IsTableStyleAdded ) return;
+	AddMyTableStyle();
 }
-private void AddMyDataTable()
+private void AddMyTableStyle()
 {
-	DataGridTableStyle myTable = new DataGridTableStyle();
+	DataGridTableStyle myTableStyle = new DataGridTableStyle();
 	// The style applies only while MappingName equals the bound table's TableName, "Customers"
 	// from RelateDataTable; a mismatch leaves the default layout of all five columns.
-	myTable.MappingName = "Customers";
+	myTableStyle.MappingName = "Customers";
 	
 	// Once a style is in effect, only the added column styles show, in the order added, so the
 	// customer number column is hidden and status comes first.
@@ -68,28 +68,28 @@ private void AddMyDataTable()
 	myColumn1.MappingName = "현재상태";
 	myColumn1.HeaderText = "현재상태";
 	myColumn1.Width = 80;
-	myTable.GridColumnStyles.Add( myColumn1 );
+	myTableStyle.GridColumnStyles.Add( myColumn1 );
 
 	DataGridColumnStyle myColumn2 = new DataGridTextBoxColumn();
 	myColumn2.MappingName = "고객명";
 	myColumn2.HeaderText = "고객명";
 	myColumn2.Width = 100;
-	myTable.GridColumnStyles.Add( myColumn2 );
+	myTableStyle.GridColumnStyles.Add( myColumn2 );
 
 	DataGridColumnStyle myColumn3 = new DataGridTextBoxColumn();
 	myColumn3.MappingName = "휴대폰";
 	myColumn3.HeaderText = "휴대폰";
 	myColumn3.Width = 100;
-	myTable.GridColumnStyles.Add( myColumn3 );
+	myTableStyle.GridColumnStyles.Add( myColumn3 );
 
 	DataGridColumnStyle myColumn4 = new DataGridTextBoxColumn();
 	myColumn4.MappingName = "상호명";
 	myColumn4.HeaderText = "상호명";
 	myColumn4.Width = 100;
-	myTable.GridColumnStyles.Add( myColumn4 );
+	myTableStyle.GridColumnStyles.Add( myColumn4 );
 	
-	dataGrid1.TableStyles.Add(myTable );
-	IsTableAlready = true;
+	dataGrid1.TableStyles.Add(myTableStyle );
+	IsTableStyleAdded = true;
 }
 
 private void SetUpDG ()
